@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -86,12 +89,49 @@ namespace DatabaseSynchronizer.Tests {
 			Assert.Equal("2.sql", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
 		}
 
+		[Fact]
+		public void UpdateScriptsICreatedThenGoRecordsThePickedFilesWithoutRunningThem() {
+			Script("1.sql", "CREATE TABLE one (a INT)");
+			Script("2.sql", "CREATE TABLE two (a INT)");
+			Script("3.sql", "CREATE TABLE three (a INT)");
+			var form = CheckedMainForm();
+
+			string err;
+			Assert.True(DBService().MarkLocalPatchAsExecuted(new FileInfo(Path.Combine(ScriptsFolder, "2.sql")), out err), err);
+
+			OnDialog(dialog => {
+				Descendants(dialog).OfType<ComboBox>().Single(c => c.Text == string.Empty).Text = "\"2.sql\" \"1.sql\"";
+				Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+			}, () => Click(form, "updateLoalScriptButton"));
+			Assert.Equal("1.sql" + Environment.NewLine + "Already exists -> 2.sql", Text(form, "selectedFileLabel"));
+			Assert.Equal("2 scripts selected, 1 eligible for update.", Text(form, "SelectedTotalCountLabel"));
+
+			Click(form, "goButton");
+			Assert.Equal("1 out of 1 script(s) updated.", Text(form, "SelectedTotalCountLabel"));
+			Assert.Equal("1,2", Query("SELECT PatchId FROM SchemaChanges ORDER BY PatchId"));
+			Assert.Equal("", Query("SELECT table_name FROM information_schema.tables WHERE table_schema = DATABASE() AND table_name <> 'SchemaChanges'"));
+			Assert.Equal("1 not executed scripts found.", Text(form, "TotalCountLabel"));
+		}
+
+		private static IEnumerable<Control> Descendants(Control control) {
+			foreach (Control child in control.Controls) {
+				yield return child;
+				foreach (var descendant in Descendants(child)) {
+					yield return descendant;
+				}
+			}
+		}
+
+		private IDBService DBService() {
+			return DBServicesFactory.GetDBService(new SettingsService().GetSettings(Environment.UserName, Environment.MachineName));
+		}
+
 		/// <summary>
 		/// The main window with the schema changes table in place and the database checked.
 		/// </summary>
 		private MainForm CheckedMainForm() {
 			string err;
-			Assert.True(DBServicesFactory.GetDBService(new SettingsService().GetSettings(System.Environment.UserName, System.Environment.MachineName)).CreateSchemaChangesTable(out err), err);
+			Assert.True(DBService().CreateSchemaChangesTable(out err), err);
 			var form = OpenMainForm();
 			Find<CheckBox>(form, "DataSourceCheckBox").Checked = true;
 			Application.DoEvents();
@@ -99,7 +139,7 @@ namespace DatabaseSynchronizer.Tests {
 		}
 
 		private static void ClickLink(Form form, string name) {
-			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find<LinkLabel>(form, name), new object[] { System.EventArgs.Empty });
+			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Find<LinkLabel>(form, name), new object[] { EventArgs.Empty });
 		}
 	}
 }
