@@ -80,7 +80,9 @@ namespace DatabaseSynchronizer
                     }
                     else
                     {
-                        LoadScriptFiles(true);
+                        // A failed load leaves no script list to run, so the box is unchecked and
+                        // the tabs stay disabled.
+                        DataSourceCheckBox.Checked = LoadScriptFiles(true);
                     }
                 }
             }
@@ -306,8 +308,8 @@ namespace DatabaseSynchronizer
 
         public void ReloadScriptFiles(object sender, EventArgs e)
         {
-            LoadScriptFiles(true);
             ClearErrorAndStatus();
+            LoadScriptFiles(true);
         }
 
         private void UnSelectAllLinkLabel_Click(object sender, EventArgs e)
@@ -386,7 +388,10 @@ namespace DatabaseSynchronizer
             return true;
         }
 
-        private void LoadScriptFiles(bool selectAllNewScripts)
+        /// <summary>
+        /// Returns false when the executed patches could not be read.
+        /// </summary>
+        private bool LoadScriptFiles(bool selectAllNewScripts)
         {
             string err;
             var alreadyExecutedPatches = _dbService.GetExecutedPatches(out err);
@@ -394,7 +399,7 @@ namespace DatabaseSynchronizer
             if (!string.IsNullOrEmpty(err))
             {
                 this.StatusLabel.Text = "Error - " + err;
-                return;
+                return false;
             }
 
             // Only top-level files ending in .sql (any case) whose patch id is not yet recorded
@@ -405,6 +410,7 @@ namespace DatabaseSynchronizer
             TotalCountLabel.Text = _newScriptFiles.Count + " not executed scripts found.";
             GridTotalCountLabel.Text = TotalCountLabel.Text;
             SetGridSelect(selectAllNewScripts);
+            return true;
         }
 
         private bool DoDuplicatePatchesExist()

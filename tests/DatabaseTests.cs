@@ -12,7 +12,7 @@ namespace DatabaseSynchronizer.Tests {
 		}
 
 		[Fact]
-		public void CheckingTheDatabaseCreatesTheTableListsNewScriptsAndRefusesDuplicatePatches() {
+		public void CheckingTheDatabaseCreatesTheTableListsNewScriptsAndRefusesDuplicatePatchesOrAnUnreadableTable() {
 			Script("1.sql", "SELECT 1");
 			Script("2.sql", "SELECT 2");
 			Script("notes.txt", "not a script");
@@ -27,6 +27,15 @@ namespace DatabaseSynchronizer.Tests {
 			Script("2.again.sql", "SELECT 2");
 			checkBox.Checked = true;
 			Assert.Equal("Multiple files with the same Patch number found in the Scripts folder.", Text(form, "StartupMsgLabel"));
+			Assert.False(checkBox.Checked);
+			Assert.False(Find<TabControl>(form, "ViewTabs").Enabled);
+
+			File.Delete(Path.Combine(ScriptsFolder, "2.again.sql"));
+			Query("ALTER TABLE SchemaChanges RENAME COLUMN PatchId TO Patch");
+			form = OpenMainForm();
+			checkBox = Find<CheckBox>(form, "DataSourceCheckBox");
+			checkBox.Checked = true;
+			Assert.StartsWith("Error - Unknown column 'PatchId'", Text(form, "StatusLabel"));
 			Assert.False(checkBox.Checked);
 			Assert.False(Find<TabControl>(form, "ViewTabs").Enabled);
 		}
@@ -66,6 +75,10 @@ namespace DatabaseSynchronizer.Tests {
 			Click(form, "ReloadScriptsButton");
 
 			Assert.Equal("2 not executed scripts found.", Text(form, "TotalCountLabel"));
+
+			Query("DROP TABLE SchemaChanges");
+			Click(form, "ReloadScriptsButton");
+			Assert.StartsWith("Error - ", Text(form, "StatusLabel"));
 		}
 
 		[Fact]
