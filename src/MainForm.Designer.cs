@@ -33,7 +33,7 @@ namespace DatabaseSynchronizer
             this.selectedFileLabel = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
             this.goButton = new System.Windows.Forms.Button();
-            this.updateLoalScriptButton = new System.Windows.Forms.Button();
+            this.updateLocalScriptButton = new System.Windows.Forms.Button();
             this.StatusLabel = new System.Windows.Forms.Label();
             this.TotalCountLabel = new System.Windows.Forms.Label();
             this.UpdateDBbutton = new System.Windows.Forms.Button();
@@ -121,7 +121,7 @@ namespace DatabaseSynchronizer
             this.StanderdViewTabPage.Controls.Add(this.selectedFileLabel);
             this.StanderdViewTabPage.Controls.Add(this.label13);
             this.StanderdViewTabPage.Controls.Add(this.goButton);
-            this.StanderdViewTabPage.Controls.Add(this.updateLoalScriptButton);
+            this.StanderdViewTabPage.Controls.Add(this.updateLocalScriptButton);
             this.StanderdViewTabPage.Controls.Add(this.StatusLabel);
             this.StanderdViewTabPage.Controls.Add(this.TotalCountLabel);
             this.StanderdViewTabPage.Controls.Add(this.UpdateDBbutton);
@@ -194,16 +194,16 @@ namespace DatabaseSynchronizer
             this.goButton.UseVisualStyleBackColor = true;
             this.goButton.Click += new System.EventHandler(this.goButton_Click);
             // 
-            // updateLoalScriptButton
+            // updateLocalScriptButton
             // 
-            this.updateLoalScriptButton.Location = new System.Drawing.Point(681, 30);
-            this.updateLoalScriptButton.Margin = new System.Windows.Forms.Padding(4);
-            this.updateLoalScriptButton.Name = "updateLoalScriptButton";
-            this.updateLoalScriptButton.Size = new System.Drawing.Size(200, 28);
-            this.updateLoalScriptButton.TabIndex = 22;
-            this.updateLoalScriptButton.Text = "Update scripts I created";
-            this.updateLoalScriptButton.UseVisualStyleBackColor = true;
-            this.updateLoalScriptButton.Click += new System.EventHandler(this.updateLoalScriptButton_Click);
+            this.updateLocalScriptButton.Location = new System.Drawing.Point(681, 30);
+            this.updateLocalScriptButton.Margin = new System.Windows.Forms.Padding(4);
+            this.updateLocalScriptButton.Name = "updateLocalScriptButton";
+            this.updateLocalScriptButton.Size = new System.Drawing.Size(200, 28);
+            this.updateLocalScriptButton.TabIndex = 22;
+            this.updateLocalScriptButton.Text = "Update scripts I created";
+            this.updateLocalScriptButton.UseVisualStyleBackColor = true;
+            this.updateLocalScriptButton.Click += new System.EventHandler(this.updateLocalScriptButton_Click);
             // 
             // StatusLabel
             // 
@@ -392,7 +392,7 @@ namespace DatabaseSynchronizer
         private System.Windows.Forms.Label selectedFileLabel;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Button goButton;
-        private System.Windows.Forms.Button updateLoalScriptButton;
+        private System.Windows.Forms.Button updateLocalScriptButton;
         private System.Windows.Forms.Label StatusLabel;
         private System.Windows.Forms.Label TotalCountLabel;
         private System.Windows.Forms.Button UpdateDBbutton;

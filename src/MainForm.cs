@@ -126,7 +126,7 @@ namespace DatabaseSynchronizer
             }
         }
 
-        private void updateLoalScriptButton_Click(object sender, EventArgs e)
+        private void updateLocalScriptButton_Click(object sender, EventArgs e)
         {
             this.openScriptFileDialog.InitialDirectory = _settings.LocalScriptsFolder;
             this.openScriptFileDialog.ShowDialog();

@@ -115,7 +115,7 @@ namespace DatabaseSynchronizer.Tests {
 			OnDialog(dialog => {
 				Descendants(dialog).OfType<ComboBox>().Single(c => c.Text == string.Empty).Text = "\"2.sql\" \"1.sql\"";
 				Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-			}, () => Click(form, "updateLoalScriptButton"));
+			}, () => Click(form, "updateLocalScriptButton"));
 			Assert.Equal("1.sql" + Environment.NewLine + "Already exists -> 2.sql", Text(form, "selectedFileLabel"));
 			Assert.Equal("2 scripts selected, 1 eligible for update.", Text(form, "SelectedTotalCountLabel"));
 
