@@ -26,7 +26,7 @@ namespace DatabaseSynchronizer
             this.buttonSettings = new System.Windows.Forms.Button();
             this.StartupMsgLabel = new System.Windows.Forms.Label();
             this.ViewTabs = new System.Windows.Forms.TabControl();
-            this.StanderdViewTabPage = new System.Windows.Forms.TabPage();
+            this.StandardViewTabPage = new System.Windows.Forms.TabPage();
             this.SelectedTotalCountLabel = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.SummaryLabel = new System.Windows.Forms.Label();
@@ -48,7 +48,7 @@ namespace DatabaseSynchronizer
             this.ReloadScriptsButton = new System.Windows.Forms.Button();
             this.AboutButton = new System.Windows.Forms.Button();
             this.ViewTabs.SuspendLayout();
-            this.StanderdViewTabPage.SuspendLayout();
+            this.StandardViewTabPage.SuspendLayout();
             this.GridViewTabPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ScriptsDataGrid)).BeginInit();
             this.SuspendLayout();
@@ -105,7 +105,7 @@ namespace DatabaseSynchronizer
             // 
             // ViewTabs
             // 
-            this.ViewTabs.Controls.Add(this.StanderdViewTabPage);
+            this.ViewTabs.Controls.Add(this.StandardViewTabPage);
             this.ViewTabs.Controls.Add(this.GridViewTabPage);
             this.ViewTabs.Location = new System.Drawing.Point(28, 130);
             this.ViewTabs.Name = "ViewTabs";
@@ -113,25 +113,25 @@ namespace DatabaseSynchronizer
             this.ViewTabs.Size = new System.Drawing.Size(1116, 454);
             this.ViewTabs.TabIndex = 22;
             // 
-            // StanderdViewTabPage
+            // StandardViewTabPage
             // 
-            this.StanderdViewTabPage.Controls.Add(this.SelectedTotalCountLabel);
-            this.StanderdViewTabPage.Controls.Add(this.label2);
-            this.StanderdViewTabPage.Controls.Add(this.SummaryLabel);
-            this.StanderdViewTabPage.Controls.Add(this.selectedFileLabel);
-            this.StanderdViewTabPage.Controls.Add(this.label13);
-            this.StanderdViewTabPage.Controls.Add(this.goButton);
-            this.StanderdViewTabPage.Controls.Add(this.updateLocalScriptButton);
-            this.StanderdViewTabPage.Controls.Add(this.StatusLabel);
-            this.StanderdViewTabPage.Controls.Add(this.TotalCountLabel);
-            this.StanderdViewTabPage.Controls.Add(this.UpdateDBbutton);
-            this.StanderdViewTabPage.Location = new System.Drawing.Point(4, 25);
-            this.StanderdViewTabPage.Name = "StanderdViewTabPage";
-            this.StanderdViewTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.StanderdViewTabPage.Size = new System.Drawing.Size(1108, 425);
-            this.StanderdViewTabPage.TabIndex = 0;
-            this.StanderdViewTabPage.Text = "Standerd View";
-            this.StanderdViewTabPage.UseVisualStyleBackColor = true;
+            this.StandardViewTabPage.Controls.Add(this.SelectedTotalCountLabel);
+            this.StandardViewTabPage.Controls.Add(this.label2);
+            this.StandardViewTabPage.Controls.Add(this.SummaryLabel);
+            this.StandardViewTabPage.Controls.Add(this.selectedFileLabel);
+            this.StandardViewTabPage.Controls.Add(this.label13);
+            this.StandardViewTabPage.Controls.Add(this.goButton);
+            this.StandardViewTabPage.Controls.Add(this.updateLocalScriptButton);
+            this.StandardViewTabPage.Controls.Add(this.StatusLabel);
+            this.StandardViewTabPage.Controls.Add(this.TotalCountLabel);
+            this.StandardViewTabPage.Controls.Add(this.UpdateDBbutton);
+            this.StandardViewTabPage.Location = new System.Drawing.Point(4, 25);
+            this.StandardViewTabPage.Name = "StandardViewTabPage";
+            this.StandardViewTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.StandardViewTabPage.Size = new System.Drawing.Size(1108, 425);
+            this.StandardViewTabPage.TabIndex = 0;
+            this.StandardViewTabPage.Text = "Standerd View";
+            this.StandardViewTabPage.UseVisualStyleBackColor = true;
             // 
             // SelectedTotalCountLabel
             // 
@@ -369,8 +369,8 @@ namespace DatabaseSynchronizer
             this.Text = "Database Schema Synchronizer ";
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.ViewTabs.ResumeLayout(false);
-            this.StanderdViewTabPage.ResumeLayout(false);
-            this.StanderdViewTabPage.PerformLayout();
+            this.StandardViewTabPage.ResumeLayout(false);
+            this.StandardViewTabPage.PerformLayout();
             this.GridViewTabPage.ResumeLayout(false);
             this.GridViewTabPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ScriptsDataGrid)).EndInit();
@@ -388,7 +388,7 @@ namespace DatabaseSynchronizer
         private System.Windows.Forms.Label StartupMsgLabel;
         private System.Windows.Forms.TabControl ViewTabs;
         private System.Windows.Forms.TabPage GridViewTabPage;
-        private System.Windows.Forms.TabPage StanderdViewTabPage;
+        private System.Windows.Forms.TabPage StandardViewTabPage;
         private System.Windows.Forms.Label selectedFileLabel;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Button goButton;
