@@ -35,8 +35,8 @@ namespace DatabaseSynchronizer
         }
 
         #endregion
-		
-	    private void MainForm_Load(object sender, EventArgs e)
+
+        private void MainForm_Load(object sender, EventArgs e)
         {
             ClearErrorAndStatus();
 
@@ -89,7 +89,7 @@ namespace DatabaseSynchronizer
 
             ViewTabs.Enabled = DataSourceCheckBox.Checked;
             ReloadScriptsButton.Enabled = DataSourceCheckBox.Checked;
-}
+        }
 
         private void updateDBbutton_Click(object sender, EventArgs e)
         {
@@ -234,10 +234,7 @@ namespace DatabaseSynchronizer
         private void buttonSettings_Click(object sender, EventArgs e)
         {
             var settingForm = new SettingsForm();
-            var dlgResult =settingForm.ShowDialog(this);
-            string err = string.Empty;
-
-            if (dlgResult == DialogResult.OK)
+            if (settingForm.ShowDialog(this) == DialogResult.OK)
             {
                 this._settings = this.SettingsService.GetSettings(Environment.UserName, Environment.MachineName);
                 // Load re-reads the settings, rebuilds the database service and unchecks the box,
@@ -327,7 +324,7 @@ namespace DatabaseSynchronizer
             var about = new About();
             about.ShowDialog(this);
         }
-		
+
         private void NoSettingsAvailableView()
         {
             this.StartupMsgLabel.Text = ErrMsgNoSettings;
@@ -349,7 +346,7 @@ namespace DatabaseSynchronizer
                 return false;
             }
 
-            _settings = this.SettingsService.GetSettings(System.Environment.UserName, Environment.MachineName);
+            _settings = this.SettingsService.GetSettings(Environment.UserName, Environment.MachineName);
             _dbService = DBServicesFactory.GetDBService(_settings);
             this.StartupMsgLabel.Text = string.Empty;
             return true;
@@ -420,7 +417,7 @@ namespace DatabaseSynchronizer
 
             // True when two .sql files share a patch id. Example: ids 1, 2, 2, 3, 4 give 5 files
             // but 4 distinct ids, so this returns true.
-            return !(totalSqlUpdateFiles == distinctTotalSqlUpdateFiles);
+            return totalSqlUpdateFiles != distinctTotalSqlUpdateFiles;
         }
 
         private void SetGridSelect(bool selected)
